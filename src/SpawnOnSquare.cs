@@ -72,11 +72,11 @@ public class SpawnOnSquare : MonoBehaviour
 
     /// <summary>
     /// Each copy sets currentExtra, so after the loop it holds the distance from vecOri to the last
-    /// copy placed. The counter steps by distance and the offset is distance times the counter.
+    /// copy placed. The counter steps by one and the offset is distance times the counter.
     /// </summary>
     void DrawLine(float amoutPoint, Vector3 direction, Vector3 vecOri, float distance)
     {
-        for (float i = 0; i < amoutPoint; i += distance)
+        for (float i = 0; i < amoutPoint; i++)
         {
             Transform temp = Instantiate(oriPoint);
             temp.position = (distance * i) * direction + vecOri;

@@ -52,6 +52,14 @@ public class JobTests
     }
 
     [Fact]
+    public void SpawnOnSquareStandsCopiesDistanceApartWhenDistanceIsNotOne()
+    {
+        Run<SpawnOnSquare>(s => { s.oriPoint = new GameObject("half").transform; s.width = 2; s.height = 2; s.amoutPoint = 16; });
+
+        Assert.Equal(new[] { "(0, 0, 0)", "(0, 0.5, 0)", "(0, 1, 0)", "(0, 1.5, 0)" }, CopiesOf("half").Take(4));
+    }
+
+    [Fact]
     public void MyStoreClassShowsTheStoresAnswerOnTheNextFrame()
     {
         Text given = new Text();
