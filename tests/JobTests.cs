@@ -11,13 +11,12 @@ using Xunit;
 public class JobTests
 {
     // Joins a script as the start does: a new GameObject, its fields, Start, then one frame.
-    private static T Run<T>(Action<T> setFields) where T : MonoBehaviour, new()
+    private static void Run<T>(Action<T> setFields) where T : MonoBehaviour, new()
     {
         T script = new GameObject(typeof(T).Name).AddComponent<T>();
         setFields(script);
         script.gameObject.SendMessage("Start");
         Engine.RunFrame();
-        return script;
     }
 
     private static string[] CopiesOf(string name)
