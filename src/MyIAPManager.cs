@@ -52,14 +52,19 @@ public class MyIAPManager : IStoreListener
         // Store specific subsystem, for accessing device-specific store features.
         this.extensions = extensions;
 
-        // Assigning txtDebug after construction can be too late, because this callback may run
-        // before the field is set.
-        txtDebug.text = "OnInitialized";
+        // txtDebug is assigned after construction, so this callback may run before the field is set.
+        if (txtDebug != null)
+        {
+            txtDebug.text = "OnInitialized";
+        }
     }
     public void OnInitializeFailed(InitializationFailureReason error)
     {
         // Purchasing set-up has not succeeded. Check error for reason. Consider sharing this reason with the user.
-        txtDebug.text = "OnInitializeFailed";
+        if (txtDebug != null)
+        {
+            txtDebug.text = "OnInitializeFailed";
+        }
     }
 
     /// Unity IAP의 구매 성공시 호출된다.

@@ -86,6 +86,7 @@ public class JobTests
     [Fact]
     public void MyIAPManagerShowsTheAnswerInTheTextSetAfterConstruction()
     {
+        MyIAPManager unset = new MyIAPManager();
         MyIAPManager manager = new MyIAPManager();
         manager.txtDebug = new Text();
         Engine.RunFrame();
