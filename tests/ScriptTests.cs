@@ -8,7 +8,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class ScriptTests
 {
     // Joins a script as the start does: a new GameObject, its fields, Start, then one frame.
     private static void Run<T>(Action<T> setFields) where T : MonoBehaviour, new()
